@@ -1,0 +1,65 @@
+using UnityEngine;
+
+public class sfondo : MonoBehaviour
+{
+	
+	SpriteRenderer myRenderer;          //impostazioni sprite dello sfondo
+	SpriteRenderer  myRenderer1;		//renderer di comparazione per il cambio dell'immagine
+	public Sprite sfondoalberi;			//sfondo alberi rendendolo un png trasparente
+	public Sprite sfondocampo;			//semplice sfondo campo
+	public Sprite sfondocapannone;		//sfondo capannone
+	public Sprite sfondomucche;			//sfondo mucche
+	int s,s1;							//variabile per randomizzare l' immagine dello sfondo
+	void Start ()
+	{
+		myRenderer =gameObject.GetComponent<SpriteRenderer>();
+		// myRenderer1 holds the same reference as myRenderer, not a copy.
+		myRenderer1 = myRenderer;
+	
+	}
+	
+	void Update ()//lo sfondo scorre insieme all'erba
+	{
+		//velocità dello sfondo in base all'erba e default su x
+		transform.Translate(-Terreno.velterreno* Time.deltaTime, 0, 0);
+		if (transform.position.x <-18) { //se è fuori dallo schermo lo riposiziono
+			// Wraps from past x -18 to x 19, just off the right side.
+			transform.position = new Vector3(19, 2.18f, 5); //resetto la x 		
+			s= Random.Range(1,5);
+			// Both variables point to the same renderer, so this is always true and rerolls s.
+			if(myRenderer1 == myRenderer)							//randomizzo l'immagine
+			{
+				s=Random.Range(1,5);
+				myRenderer1=myRenderer;
+			}
+
+			// myRenderer1 always equals myRenderer here, so these sprite branches never run and
+			// the sprite stays as set in the scene.
+			if(s==1 && myRenderer1 != myRenderer)
+				{													//metto lo sfondo e aggiorno la varibile di comparazione
+					myRenderer.sprite = sfondoalberi;
+					myRenderer1=myRenderer;
+				}
+		if(s==2 && myRenderer1 != myRenderer)
+			{
+				myRenderer.sprite = sfondocampo;
+				myRenderer1=myRenderer;
+			}
+		if(s==3 && myRenderer1 != myRenderer)
+			{
+				myRenderer.sprite = sfondocapannone;
+				myRenderer1=myRenderer;
+			}
+			if(s==4 && myRenderer1 != myRenderer)
+			{
+				myRenderer.sprite = sfondomucche;
+				myRenderer1=myRenderer;
+			}
+		if(s==3 && myRenderer1 != myRenderer)
+		{
+			myRenderer.sprite = sfondomucche;
+			myRenderer1=myRenderer;
+		}
+		}
+	}
+}
