@@ -31,10 +31,7 @@ public class ApparizioneMOrte : MonoBehaviour {
 		// build only once.
 		if (crea) {
 			crea = false;
-			Instantiate(Resources.Load(black.name));
-			// This moves the resource's prefab, not the new instance; the same pattern repeats for
-			// each character below.
-			black.transform.position = new Vector3(0f, 0f, -9.25f);
+			Instantiate(Resources.Load(black.name), new Vector3(0f, 0f, -9.25f), Quaternion.identity);
 				Instantiate(Resources.Load(dietro.name),new Vector3(7.84f, -4.05f, -9.3f),Quaternion.identity);
 			// Lower score line (y .56): shown below 500 points, or when the score's band already
 			// matches the old unlock count i, so nothing new is unlocked. Example: 1500 points
@@ -42,7 +39,7 @@ public class ApparizioneMOrte : MonoBehaviour {
 			if(PlayerPrefs.GetInt("SPoints")<500){
 			Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 			Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints") > 6000 && i == 6){
+			if(PlayerPrefs.GetInt("SPoints") >= 6000 && i == 6){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
 			if(PlayerPrefs.GetInt("SPoints")>=500 && PlayerPrefs.GetInt("SPoints")<1000 && i==2){
@@ -66,8 +63,7 @@ public class ApparizioneMOrte : MonoBehaviour {
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sbloccato.name),new Vector3(.07f, .5f, -9f),Quaternion.identity);
-				Instantiate(Resources.Load(stor.name));
-				stor.transform.position = new Vector3(0f, -3.4f, -9.3f);
+				Instantiate(Resources.Load(stor.name), new Vector3(0f, -3.4f, -9.3f), Quaternion.identity);
 				// Storing the new count stops this band unlocking again on later runs.
 				PlayerPrefs.SetInt("Sbloccati" , 2);
 			}
@@ -75,34 +71,28 @@ public class ApparizioneMOrte : MonoBehaviour {
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sbloccato.name),new Vector3(.07f, .5f, -9f),Quaternion.identity);
-				Instantiate(Resources.Load(ator.name));
-				ator.transform.position = new Vector3(0f, -3.4f, -9.3f);
+				Instantiate(Resources.Load(ator.name), new Vector3(0f, -3.4f, -9.3f), Quaternion.identity);
 				PlayerPrefs.SetInt("Sbloccati" , 3);
 			}
 			if(PlayerPrefs.GetInt("SPoints")>=2000 && PlayerPrefs.GetInt("SPoints")<4000 && PlayerPrefs.GetInt ("Sbloccati")<4){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sbloccato.name),new Vector3(.07f, .5f, -9f),Quaternion.identity);
-				Instantiate(Resources.Load(robotor.name));
-				robotor.transform.position = new Vector3(0f, -3.4f, -9.3f);
+				Instantiate(Resources.Load(robotor.name), new Vector3(0f, -3.4f, -9.3f), Quaternion.identity);
 				PlayerPrefs.SetInt("Sbloccati" , 4);
 			}
 			if(PlayerPrefs.GetInt("SPoints")>=4000 && PlayerPrefs.GetInt("SPoints")<6000 && PlayerPrefs.GetInt ("Sbloccati")<5){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sbloccato.name),new Vector3(.07f, .5f, -9f),Quaternion.identity);
-				Instantiate(Resources.Load(zombtor.name));
-				zombtor.transform.position = new Vector3(0f, -3.4f, -9.3f);
+				Instantiate(Resources.Load(zombtor.name), new Vector3(0f, -3.4f, -9.3f), Quaternion.identity);
 				PlayerPrefs.SetInt("Sbloccati" , 5);
 			}
-			// With exactly 6000 points and i == 6, no text appears: the line above needs more than
-			// 6000, and this one needs fewer than 6 unlocked.
 			if(PlayerPrefs.GetInt("SPoints")>=6000 && PlayerPrefs.GetInt ("Sbloccati")<6){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .83f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sbloccato.name),new Vector3(.07f, .5f, -9f),Quaternion.identity);
-				Instantiate(Resources.Load(spartor.name));
-				spartor.transform.position = new Vector3(0f, -3.4f, -9.3f);
+				Instantiate(Resources.Load(spartor.name), new Vector3(0f, -3.4f, -9.3f), Quaternion.identity);
 				PlayerPrefs.SetInt("Sbloccati" , 6);
 			}
 		}

@@ -83,8 +83,7 @@ public class CreatoreGrandi : MonoBehaviour {
 						posizione = new Vector3 (28f,0.82f,1.1f);
 					}
 				}
-			Instantiate(prefabToSpawn);
-			prefabToSpawn.position = posizione;
+			Instantiate(prefabToSpawn, posizione, Quaternion.identity);
 			}
 
 	
@@ -126,8 +125,7 @@ public class CreatoreGrandi : MonoBehaviour {
 							posizione = new Vector3 (28f,0.82f,1.1f);
 						}
 					}
-					Instantiate(prefabToSpawn);
-					prefabToSpawn.position = posizione;
+					Instantiate(prefabToSpawn, posizione, Quaternion.identity);
 				}		
 			}
 		}

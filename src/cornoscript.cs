@@ -15,7 +15,7 @@ public class cornoscript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		if (Movimentotoro.distruggere) {
-						Destroy (this.gameObject.GetComponent ("CreatoreOggetti"));
+						Destroy (this.gameObject.GetComponent ("cornoscript"));
 				}
 		// Horns spawn only after 320 points.
 		if (resppunti.punti >= 320) {
@@ -40,12 +40,7 @@ public class cornoscript : MonoBehaviour {
 								// component.
 								if (cr) {
 										cr = false;
-										Instantiate (prefabToSpawn);
-				
-										// This sets the prefab asset's position after the instance
-										// is made, so it affects the next instance rather than
-										// this one.
-										prefabToSpawn.position = posizione;
+										Instantiate (prefabToSpawn, posizione, Quaternion.identity);
 								}
 						}
 				}

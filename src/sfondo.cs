@@ -26,15 +26,14 @@ public class sfondo : MonoBehaviour
 			// Wraps from past x -18 to x 19, just off the right side.
 			transform.position = new Vector3(19, 2.18f, 5); //resetto la x 		
 			s= Random.Range(1,5);
-			// Both variables point to the same renderer, so this is always true and rerolls s.
+			// Clearing myRenderer1 lets the first sprite branch that matches s run; it sets myRenderer1
+			// back, so the branches after it are skipped.
 			if(myRenderer1 == myRenderer)							//randomizzo l'immagine
 			{
 				s=Random.Range(1,5);
-				myRenderer1=myRenderer;
+				myRenderer1=null;
 			}
 
-			// myRenderer1 always equals myRenderer here, so these sprite branches never run and
-			// the sprite stays as set in the scene.
 			if(s==1 && myRenderer1 != myRenderer)
 				{													//metto lo sfondo e aggiorno la varibile di comparazione
 					myRenderer.sprite = sfondoalberi;
