@@ -63,8 +63,8 @@ public static class Host
 		for (int k = (int)Math.Round(secondi / Passo); k > 0; k--) Step();
 	}
 
-	public static GameObject Trova(string nome) =>
-		EngineLoop.Objects.LastOrDefault(g => g.name == nome) ?? throw new ArgumentException($"no live object {nome}");
+	static GameObject Vivo(string nome) => EngineLoop.Objects.LastOrDefault(g => g.name == nome);
+	public static GameObject Trova(string nome) => Vivo(nome) ?? throw new ArgumentException($"no live object {nome}");
 
 	public static void Tap(string nome)
 	{
@@ -85,7 +85,7 @@ public static class Host
 	public static void Hit(string nome, string altro)
 	{
 		var b = Trova(altro);
-		var a = EngineLoop.Objects.LastOrDefault(g => g.name == nome);
+		var a = Vivo(nome);
 		if (a == null)
 		{
 			a = (GameObject)Object.Instantiate(Resources.Load(nome) ?? throw new ArgumentException($"no prefab {nome}"), b.transform.position, Quaternion.identity);

@@ -27,7 +27,7 @@ namespace UnityEngine
 
 		static Object Clone(Object original, Vector3? position)
 		{
-			var source = original as GameObject ?? ((Component)original).gameObject;
+			var source = Owner(original);
 			var clone = source.Copy(null);
 			if (position.HasValue) clone.transform.position = position.Value;
 			foreach (var script in clone.Tree().SelectMany(g => g.components).OfType<MonoBehaviour>().ToList())
@@ -41,7 +41,9 @@ namespace UnityEngine
 			if (obj is not null) EngineLoop.toDestroy.Add(obj);
 		}
 
-		public static void DontDestroyOnLoad(Object target) => (target as GameObject ?? ((Component)target).gameObject).Root.kept = true;
+		public static void DontDestroyOnLoad(Object target) => Owner(target).Root.kept = true;
+
+		static GameObject Owner(Object o) => o as GameObject ?? ((Component)o).gameObject;
 	}
 
 	public class GameObject : Object
