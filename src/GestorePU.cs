@@ -32,7 +32,7 @@ public class GestorePU : MonoBehaviour {
 				this.gameObject.layer = 4;
 		}
 		}
-		if (other.gameObject.tag == "Player" && this.gameObject.tag == "corno") {
+		if (other.gameObject.tag == "Player" && this.gameObject.tag == "corno" && Movimentotoro.PUP == 0) {
 			// PUP values: 1 horn, 2 pepper, 3 jetpack, 4 goggles, 0 none.
 			Movimentotoro.PUP = 1;
 			Destroy (this.gameObject);
@@ -44,11 +44,11 @@ public class GestorePU : MonoBehaviour {
 			this.collider2D.enabled = false;
 			this.gameObject.layer = 4;
 		}
-		if (other.gameObject.tag == "Player" && this.gameObject.tag == "jetpack") {
+		if (other.gameObject.tag == "Player" && this.gameObject.tag == "jetpack" && Movimentotoro.PUP == 0) {
 			Movimentotoro.PUP = 3;
 			Destroy (this.gameObject);
 		}
-		if (other.gameObject.tag == "Player" && this.gameObject.tag == "occhiale") {
+		if (other.gameObject.tag == "Player" && this.gameObject.tag == "occhiale" && Movimentotoro.PUP == 0) {
 			Movimentotoro.PUP = 4;
 			Destroy (this.gameObject);
 		}

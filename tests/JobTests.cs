@@ -216,9 +216,12 @@ public class JobTests : Scena
 			Assert.Equal(pup, Movimentotoro.PUP);
 			Assert.Equal(nome == "pepe", Tutti(nome).Any());
 		}
-		Host.Hit("pepe", "toro");
-		Assert.Equal(4, Movimentotoro.PUP);
-		Assert.Empty(Tutti("pepe"));
+		foreach (var nome in new[] { "pepe", "corno", "jetpack" })
+		{
+			Host.Hit(nome, "toro");
+			Assert.Equal(4, Movimentotoro.PUP);
+			Assert.Empty(Tutti(nome));
+		}
 		Host.Hit("fieno", "toro");
 		Assert.Equal(110, Movimentotoro.vitatoro);
 		Assert.Equal(0, Sentito("sound: fieno"));

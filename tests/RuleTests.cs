@@ -32,7 +32,8 @@ public class RuleTests : Scena
 			(499, 0, 0.56f, null, 0), (500, 0, 0.83f, "stor", 2), (999, 2, 0.56f, null, 2),
 			(1000, 2, 0.83f, "ator", 3), (1999, 3, 0.56f, null, 3), (2000, 3, 0.83f, "robotor", 4),
 			(3999, 4, 0.56f, null, 4), (4000, 4, 0.83f, "zombtor", 5), (5999, 5, 0.56f, null, 5),
-			(6000, 5, 0.83f, "spartor", 6), (6000, 6, 0.56f, null, 6), (1500, 0, 0.83f, "ator", 3) })
+			(6000, 5, 0.83f, "spartor", 6), (6000, 6, 0.56f, null, 6), (1500, 0, 0.83f, "ator", 3),
+			(700, 4, 0.56f, null, 4) })
 		{
 			Nuova();
 			PlayerPrefs.SetInt("SPoints", punti);
