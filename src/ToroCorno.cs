@@ -49,9 +49,9 @@ public class ToroCorno : MonoBehaviour {
 								Movimentotoro.PUP = 0;
 						}
 				} 
-			// Same as PUP != 1: whenever horn is inactive, reset the timer and slide allies back
+			// Whenever horn is inactive, reset the timer and slide allies back
 			// off screen to the left.
-			if (Movimentotoro.PUP == 0 || Movimentotoro.PUP != 1) {
+			if (Movimentotoro.PUP != 1) {
 				PUTimer = 7;
 				this.collider2D.enabled = false;
 				if (this.gameObject.tag == "primo") {
