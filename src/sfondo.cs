@@ -9,7 +9,7 @@ public class sfondo : MonoBehaviour
 	public Sprite sfondocampo;			//semplice sfondo campo
 	public Sprite sfondocapannone;		//sfondo capannone
 	public Sprite sfondomucche;			//sfondo mucche
-	int s,s1;							//variabile per randomizzare l' immagine dello sfondo
+	int s;								//variabile per randomizzare l' immagine dello sfondo
 	void Start ()
 	{
 		myRenderer =gameObject.GetComponent<SpriteRenderer>();
