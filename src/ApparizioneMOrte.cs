@@ -13,14 +13,14 @@ public class ApparizioneMOrte : MonoBehaviour {
 	public GUIText sptot;
 	public GUIText sbloccato;
 	public static bool crea;
-	private int i;
+	private int sbloccatiPrima;
 	
 	// Use this for initialization
 	void Start () {
 	
-		// i holds the unlock count from before this run, so the "already have it" checks below
-		// compare against the old value even after the unlock branches raise "Sbloccati".
-		i = PlayerPrefs.GetInt("Sbloccati");
+		// Read once, so the "already have it" checks below compare against the old value even
+		// after the unlock branches raise "Sbloccati".
+		sbloccatiPrima = PlayerPrefs.GetInt("Sbloccati");
 		crea = false;
 
 	}
@@ -33,25 +33,25 @@ public class ApparizioneMOrte : MonoBehaviour {
 			crea = false;
 			Instantiate(Resources.Load(black.name), new Vector3(0f, 0f, -9.25f), Quaternion.identity);
 				Instantiate(Resources.Load(dietro.name),new Vector3(7.84f, -4.05f, -9.3f),Quaternion.identity);
-			// Lower score line (y .56): shown below 500 points, or when the old unlock count i
-			// already reaches the score's band, so nothing new is unlocked. Example: 1500 points
-			// with i == 3 or more shows this line.
+			// Lower score line (y .56): shown below 500 points, or when sbloccatiPrima already
+			// reaches the score's band, so nothing new is unlocked. Example: 1500 points with
+			// sbloccatiPrima == 3 or more shows this line.
 			if(PlayerPrefs.GetInt("SPoints")<500){
 			Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 			Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints") >= 6000 && i == 6){
+			if(PlayerPrefs.GetInt("SPoints") >= 6000 && sbloccatiPrima == 6){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints")>=500 && PlayerPrefs.GetInt("SPoints")<1000 && i>=2){
+			if(PlayerPrefs.GetInt("SPoints")>=500 && PlayerPrefs.GetInt("SPoints")<1000 && sbloccatiPrima>=2){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints")>=1000 && PlayerPrefs.GetInt("SPoints")<2000 && i>=3){
+			if(PlayerPrefs.GetInt("SPoints")>=1000 && PlayerPrefs.GetInt("SPoints")<2000 && sbloccatiPrima>=3){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints")>=2000 && PlayerPrefs.GetInt("SPoints")<4000 && i>=4){
+			if(PlayerPrefs.GetInt("SPoints")>=2000 && PlayerPrefs.GetInt("SPoints")<4000 && sbloccatiPrima>=4){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);}
-			if(PlayerPrefs.GetInt("SPoints")>=4000 && PlayerPrefs.GetInt("SPoints")<6000 && i>=5){
+			if(PlayerPrefs.GetInt("SPoints")>=4000 && PlayerPrefs.GetInt("SPoints")<6000 && sbloccatiPrima>=5){
 				Instantiate(Resources.Load(spconq.name),new Vector3(.02f, .56f, -9.25f),Quaternion.identity);
 				Instantiate(Resources.Load(sptot.name),new Vector3(.58f, .56f, -9.25f),Quaternion.identity);
 			}

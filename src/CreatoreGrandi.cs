@@ -10,9 +10,9 @@ public class CreatoreGrandi : MonoBehaviour {
 	public float Aumentare ;
 	public float riducispawn;
 	private int corsia;
-	private int i;
+	private int fase;
 	void Start(){
-		i = 0;
+		fase = 0;
 		sT = spawnTimer;
 		// The faster interval is the base timer minus riducispawn, so riducispawn must stay below
 		// spawnTimer for it to be positive.
@@ -28,7 +28,7 @@ public class CreatoreGrandi : MonoBehaviour {
 			}
 
 		if (resppunti.punti >= Aumentare){
-			i = 1;
+			fase = 1;
 			// Raising the threshold to 20000 keeps this block from firing again each frame and
 			// keeps the spawning window below open until the score passes 20000.
 			Aumentare = 20000;
@@ -41,9 +41,9 @@ public class CreatoreGrandi : MonoBehaviour {
 			spawnTimer -= Time.deltaTime;
 		}
 
-		// The i == 0 guard limits this slower branch to before the speed-up; afterwards only the
-		// branch below spawns.
-		if (spawnTimer <= 0 && resppunti.punti <= Aumentare && i == 0){
+		// The fase == 0 guard limits this slower branch to before the speed-up; afterwards
+		// only the branch below spawns.
+		if (spawnTimer <= 0 && resppunti.punti <= Aumentare && fase == 0){
 				spawnTimer = sT;
 			// The integer overload excludes the upper bound, so the lane is 1, 2 or 3.
 			corsia = Random.Range(1,4);
@@ -88,7 +88,7 @@ public class CreatoreGrandi : MonoBehaviour {
 
 	
 		
-		if (spawnTimer <= 0 && i == 1){
+		if (spawnTimer <= 0 && fase == 1){
 					spawnTimer = sT2;
 					corsia = Random.Range(1,4);
 					if (corsia == 1){
