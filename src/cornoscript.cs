@@ -6,11 +6,11 @@ public class cornoscript : MonoBehaviour {
 	public float spawnTimer;
 	private Vector3 posizione; 
 	private int corsia;
-	private bool cr;
+	private bool crea;
 
 	// Use this for initialization
 	void Start () {
-		cr = true;
+		crea = true;
 	}
 	// Update is called once per frame
 	void Update () {
@@ -36,10 +36,10 @@ public class cornoscript : MonoBehaviour {
 								if (corsia == 3) {
 										posizione = new Vector3 (15, 0.25f, 1.1f);
 								} 
-								// cr makes this spawn happen only once for the life of this
+								// crea makes this spawn happen only once for the life of this
 								// component.
-								if (cr) {
-										cr = false;
+								if (crea) {
+										crea = false;
 										Instantiate (prefabToSpawn, posizione, Quaternion.identity);
 								}
 						}

@@ -3,10 +3,10 @@ using UnityEngine;
 public class jetscript : MonoBehaviour {
 	private float PUTimer;
 	public  AudioClip jet;
-	private bool ot;
+	private bool suonato;
 	// Use this for initialization
 	void Start () {
-		ot = false;
+		suonato = false;
 		PUTimer = 2.3f;
 	}
 	
@@ -21,10 +21,10 @@ public class jetscript : MonoBehaviour {
 				}
 		if (Movimentotoro.PUP != 3) {this.gameObject.layer = 4;}
 		if (Movimentotoro.PUP == 3) {
-			// ot makes the jetpack sound play once per activation.
-			if(!ot){
+			// suonato makes the jetpack sound play once per activation.
+			if(!suonato){
 			this.audio.PlayOneShot (jet);
-			ot = true;}
+			suonato = true;}
 			GestorePU.act = true;
 			// The jetpack fixes ground speed at 6 for its 2.3 seconds.
 			Terreno.velterreno = 6;		
@@ -36,7 +36,7 @@ public class jetscript : MonoBehaviour {
 				Movimentotoro.PUP = 0;
 				this.gameObject.layer = 4;
 				PUTimer = 2.3f;
-				ot = false;
+				suonato = false;
 			}
 		}
 	}

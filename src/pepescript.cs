@@ -4,11 +4,11 @@ public class pepescript : MonoBehaviour {
 	
 	private float PUTimer;
 	public AudioClip pipirun;
-	private bool p;
+	private bool suona;
 	
 	// Use this for initialization
 	void Start () {
-		p=true;
+		suona=true;
 		PUTimer = 2;
 	}
 	
@@ -22,9 +22,9 @@ public class pepescript : MonoBehaviour {
 						
 				} 
 			if(Movimentotoro.PUP == 2) {
-				if(p){
+				if(suona){
 					this.audio.PlayOneShot (pipirun);
-					p = false;
+					suona = false;
 				}
 				GestorePU.act = true;
 				// Children are removed each frame during the sprint, leaving only the parent

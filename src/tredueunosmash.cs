@@ -7,14 +7,14 @@ public class tredueunosmash : MonoBehaviour
 	public static bool urlo;//variabile se la gui "smash" è apparsa
 	bool one;				//variabile di comparazione se smash è apparsa
 	public AudioClip beep;
-	bool a;
-	bool b;
-	bool c;
+	bool beep3;
+	bool beep2;
+	bool beep1;
 	void Start () 
 	{//inizializzo tutte le variabili
-		a = true;
-		b = true;
-		c = true;
+		beep3 = true;
+		beep2 = true;
+		beep1 = true;
 		urlo = false;
 		one = false;
 		spawnTimer = 3.3f;
@@ -23,20 +23,20 @@ public class tredueunosmash : MonoBehaviour
 	void Update ()
 	{
 		//faccio partire il beep
-		if (tredueuno.text == "3" && a) 
+		if (tredueuno.text == "3" && beep3) 
 		{
 			audio.PlayOneShot(beep);
-			a = false;
+			beep3 = false;
 		}
-		if (tredueuno.text == "2" && b) 
+		if (tredueuno.text == "2" && beep2) 
 		{
 			audio.PlayOneShot (beep);
-			b = false;
+			beep2 = false;
 		}
-		if (tredueuno.text == "1" && c) 
+		if (tredueuno.text == "1" && beep1) 
 		{
 			audio.PlayOneShot (beep);
-			c = false;
+			beep1 = false;
 		}
 		//reset delle spost
 		if (SWmouse.spost != 0) 
